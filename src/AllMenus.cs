@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AllMenus : SingeltonBase<AllMenus>
+{
+    public GameObject mainmenu, vehiclemenu;
+}
