@@ -15,34 +15,34 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
 
   static bool isPopupInitialized=false;
   void OnEnable() {
-    Tapdaq.willDisplayInterstitial += MyListenerMethod;
-    Tapdaq.didDisplayInterstitial += MyListenerMethod2;
-    Tapdaq.didCloseInterstitial += MyListenerMethod3;
-    Tapdaq.didClickInterstitial += MyListenerMethod4;
-    Tapdaq.didFailToLoadInterstitial += MyListenerMethod5;
-    Tapdaq.hasNoInterstitialsAvailable += MyListenerMethod6;
-    Tapdaq.hasInterstitialsAvailableForOrientation += MyListenerMethod7;
+    Tapdaq.willDisplayInterstitial += OnWillDisplayInterstitial;
+    Tapdaq.didDisplayInterstitial += OnDidDisplayInterstitial;
+    Tapdaq.didCloseInterstitial += OnDidCloseInterstitial;
+    Tapdaq.didClickInterstitial += OnDidClickInterstitial;
+    Tapdaq.didFailToLoadInterstitial += OnDidFailToLoadInterstitial;
+    Tapdaq.hasNoInterstitialsAvailable += OnNoInterstitialsAvailable;
+    Tapdaq.hasInterstitialsAvailableForOrientation += OnInterstitialAvailable;
 
-    Tapdaq.didFailToLoadNative += MyListenerMethod8;
-    Tapdaq.hasNoNativeAdvertAvailable += MyListenerMethod9;
-    Tapdaq.hasNativeAdvertsAvailableForAdUnit += MyListenerMethod10;
+    Tapdaq.didFailToLoadNative += OnDidFailToLoadNative;
+    Tapdaq.hasNoNativeAdvertAvailable += OnNoNativeAdvertAvailable;
+    Tapdaq.hasNativeAdvertsAvailableForAdUnit += OnNativeAdvertAvailable;
   }
 
   /// <summary>
   /// Mirrors OnEnable so a disabled object gets no Tapdaq callbacks.
   /// </summary>
   void OnDisable() {
-    Tapdaq.willDisplayInterstitial -= MyListenerMethod;
-    Tapdaq.didDisplayInterstitial -= MyListenerMethod2;
-    Tapdaq.didCloseInterstitial -= MyListenerMethod3;
-    Tapdaq.didClickInterstitial -= MyListenerMethod4;
-    Tapdaq.didFailToLoadInterstitial -= MyListenerMethod5;
-    Tapdaq.hasNoInterstitialsAvailable -= MyListenerMethod6;
-    Tapdaq.hasInterstitialsAvailableForOrientation -= MyListenerMethod7;
+    Tapdaq.willDisplayInterstitial -= OnWillDisplayInterstitial;
+    Tapdaq.didDisplayInterstitial -= OnDidDisplayInterstitial;
+    Tapdaq.didCloseInterstitial -= OnDidCloseInterstitial;
+    Tapdaq.didClickInterstitial -= OnDidClickInterstitial;
+    Tapdaq.didFailToLoadInterstitial -= OnDidFailToLoadInterstitial;
+    Tapdaq.hasNoInterstitialsAvailable -= OnNoInterstitialsAvailable;
+    Tapdaq.hasInterstitialsAvailableForOrientation -= OnInterstitialAvailable;
 
-    Tapdaq.didFailToLoadNative -= MyListenerMethod8;
-    Tapdaq.hasNoNativeAdvertAvailable -= MyListenerMethod9;
-    Tapdaq.hasNativeAdvertsAvailableForAdUnit -= MyListenerMethod10;
+    Tapdaq.didFailToLoadNative -= OnDidFailToLoadNative;
+    Tapdaq.hasNoNativeAdvertAvailable -= OnNoNativeAdvertAvailable;
+    Tapdaq.hasNativeAdvertsAvailableForAdUnit -= OnNativeAdvertAvailable;
   }
 
   void Start() {}
@@ -60,31 +60,31 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
     Tapdaq.SendNativeClick(nativeAd);
   }
 
-  void MyListenerMethod() {
+  void OnWillDisplayInterstitial() {
     Debug.Log("Plugin about to show interstitial");
   }
 
-  void MyListenerMethod2() {
+  void OnDidDisplayInterstitial() {
     Debug.Log("Plugin has shown an interstitial");
   }
 
-  void MyListenerMethod3() {
+  void OnDidCloseInterstitial() {
     Debug.Log("An interstitial was closed");
   }
 
-  void MyListenerMethod4() {
+  void OnDidClickInterstitial() {
     Debug.Log("An interstitial was clicked");
   }
 
-  void MyListenerMethod5() {
+  void OnDidFailToLoadInterstitial() {
     Debug.Log("Failed to load interstitials");
   }
 
-  void MyListenerMethod6() {
+  void OnNoInterstitialsAvailable() {
     Debug.Log("Interstitials unavailable");
   }
 
-  void MyListenerMethod7(string orientation) {
+  void OnInterstitialAvailable(string orientation) {
     // Only the first available interstitial is shown automatically; later ones need
     // ShowInterstitial.
     if(!interstitialShown){
@@ -98,10 +98,10 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
     }
   }
 
-  void MyListenerMethod8() {
+  void OnDidFailToLoadNative() {
     Debug.Log("Failed to load Natives");
   }
-  void MyListenerMethod9() {
+  void OnNoNativeAdvertAvailable() {
     Debug.Log("Has No Natives Available");
   }
   public void ShowNativeAdPopup(){
@@ -115,7 +115,7 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
     SingeltonBase<AllMenus>.Instance.mainmenu.GetComponent<MainMenuData>()
         .TapDaqPopup.SetActive(false);
   }
-  void MyListenerMethod10(string adType, string adSize, string orientation) {
+  void OnNativeAdvertAvailable(string adType, string adSize, string orientation) {
     int adTypeValue = int.Parse(adType);
     int adSizeValue = int.Parse(adSize);
     int orientationValue = int.Parse(orientation);
