@@ -107,12 +107,12 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
   public void ShowNativeAdPopup(){
     // The popup opens only after a native ad image has been placed.
     if(nativeAdCreated){
-      SingeltonBase<AllMenus>.Instance.mainmenu.GetComponent<MainMenuData>()
+      AllMenus.Instance.mainmenu.GetComponent<MainMenuData>()
         .TapDaqPopup.SetActive(true);
     }
   }
    public void ExitNativeAd(){
-    SingeltonBase<AllMenus>.Instance.mainmenu.GetComponent<MainMenuData>()
+    AllMenus.Instance.mainmenu.GetComponent<MainMenuData>()
         .TapDaqPopup.SetActive(false);
   }
   void OnNativeAdvertAvailable(string adType, string adSize, string orientation) {
@@ -132,20 +132,20 @@ public class TapdaqExample : SingeltonBase<TapdaqExample> {
     // again.
     if (nativeAd.creativeImage != null) {
       Texture2D creativeImage=nativeAd.creativeImage;
-      (SingeltonBase<AllMenus>.Instance.vehiclemenu
+      AllMenus.Instance.vehiclemenu
         .GetComponent<VehicleSelectionData>()
-        .TapdaqAd).gameObject.SetActive(true);
+        .TapdaqAd.gameObject.SetActive(true);
       // isPopupInitialized is static, so it outlives this instance. Once a fullscreen image has
       // filled the main menu slot, a later banner never replaces it.
       if(nativeAd.adUnit==Tapdaq.TDNativeAdUnit.fullscreen){
         isPopupInitialized=true;
-      SingeltonBase<AllMenus>.Instance.mainmenu.GetComponent<MainMenuData>()
+      AllMenus.Instance.mainmenu.GetComponent<MainMenuData>()
         .TapDaqAd.sprite2D = Sprite.Create(creativeImage, new Rect(0.0f, 0.0f, creativeImage.width, creativeImage.height), new Vector2(0.5f, 0.5f));}
         else if(nativeAd.adUnit==Tapdaq.TDNativeAdUnit.banner && !isPopupInitialized){
-          SingeltonBase<AllMenus>.Instance.mainmenu.GetComponent<MainMenuData>()
+          AllMenus.Instance.mainmenu.GetComponent<MainMenuData>()
         .TapDaqAd.sprite2D = Sprite.Create(creativeImage, new Rect(0.0f, 0.0f, creativeImage.width, creativeImage.height), new Vector2(0.5f, 0.5f));
         }
-        SingeltonBase<AllMenus>.Instance.vehiclemenu
+        AllMenus.Instance.vehiclemenu
         .GetComponent<VehicleSelectionData>()
         .TapdaqAd.sprite2D = Sprite.Create(creativeImage, new Rect(0.0f, 0.0f, creativeImage.width, creativeImage.height), new Vector2(0.5f, 0.5f));
         // The impression is sent once, after both menus have the image.
