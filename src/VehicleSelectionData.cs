@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class VehicleSelectionData : MonoBehaviour {
 
 
-	public GameObject[] vehicles = new GameObject[3];
+	public GameObject[] vehicles = new GameObject[GameConstants.totalVehicles];
 	public UILabel coinsLbl;
 	public GameObject LockVehicle;
 	public UILabel priceLbl;
